@@ -65,7 +65,7 @@ namespace Zalvotia.Ics.HighFormwork.Records
         public DateTime CloseTime { get; set; }
         public Guid CloserId { get; set; }
         [MaxLength(64)]
-        public string CloserName { get; set; }
+        public string? CloserName { get; set; }
         [MaxLength(2048)]
         public string? ProblemReason { get; set; }
         [MaxLength(2048)]
